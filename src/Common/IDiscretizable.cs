@@ -1,0 +1,7 @@
+namespace RaldeLix.Common;
+
+public interface IDiscretizable
+{
+    IDiscretized Discretize();
+    bool IsDiscretizable();
+}

@@ -1,0 +1,8 @@
+using RaldeLix.Common;
+
+namespace RaldeLix.Mesh;
+
+public interface IMeshEdge : IEdge
+{
+    IDoublePoint2D Centroid { get; }
+}
