@@ -31,7 +31,7 @@ public class RectangularMeshAlgorythm : IMeshAlgorythm<RectangularMesh, IMeshCon
         double defaultStepX = mesher.Context.CalculationOption.MaximumStepX;
         double defaultStepY = mesher.Context.CalculationOption.MaximumStepY;
 
-        var refinedMeshlist = new List<RefinedMesh>();
+        var refinedMeshlist = mesher.EntitiesToMesh.OfType<RefinedMesh>().ToList();
 
         //Boucle sur les coordonnées X du maillage pour déterminer les nouveaux noeuds
         for (int i = 1; i < squareMesh.XCoords.Count; i++) // Only inner coords
@@ -40,17 +40,18 @@ public class RectangularMeshAlgorythm : IMeshAlgorythm<RectangularMesh, IMeshCon
             double nextXValue = squareMesh.XCoords[i];
 
             //Temporary solution for the refined mesh
+            double stepX = defaultStepX;
             refinedMeshlist.ForEach(e =>
             {
                 if (e.Geometry.GeometryContainX(xValue) && e.Geometry.GeometryContainX(nextXValue))
                 {
-                    defaultStepX /= e.Ratio;
+                    stepX /= e.Ratio;
                 }
             });
 
             // A gap of 2.5 with step 1 gives 3 parts, adding lines 0.833 and 1.667 above the lower
             // value. A gap no larger than the step adds none.
-            int subdivision = GeometryExtensions.CountSubdivisions(nextXValue - xValue, defaultStepX);
+            int subdivision = GeometryExtensions.CountSubdivisions(nextXValue - xValue, stepX);
 
             // j stops short of both ends, so existing coordinates are not added again.
             for (int j = 1; j < subdivision; j++)
@@ -65,15 +66,16 @@ public class RectangularMeshAlgorythm : IMeshAlgorythm<RectangularMesh, IMeshCon
             double yValue = squareMesh.YCoords[i - 1];
             double nextYValue = squareMesh.YCoords[i];
 
+            double stepY = defaultStepY;
             refinedMeshlist.ForEach(e =>
             {
                 if (e.Geometry.GeometryContainY(yValue) && e.Geometry.GeometryContainY(nextYValue))
                 {
-                    defaultStepY /= e.Ratio;
+                    stepY /= e.Ratio;
                 }
             });
 
-            int subdivision = GeometryExtensions.CountSubdivisions(nextYValue - yValue, defaultStepY);
+            int subdivision = GeometryExtensions.CountSubdivisions(nextYValue - yValue, stepY);
 
             for (int j = 1; j < subdivision; j++)
             {

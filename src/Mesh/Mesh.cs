@@ -45,6 +45,9 @@ public abstract class Mesh : IMesh
 
         foreach (var entityToMesh in entitiesToMesh)
         {
+            // Incomplete geometries are skipped, as in Mesher.PrepareMeshing.
+            if (entityToMesh.Geometry is IDiscretizable discretizable && !discretizable.IsDiscretizable()) continue;
+
             if (entityToMesh is ISurfaceEntity surfaceEntity)
             {
                 if (entityToMesh is IZoneWithoutPlate) surfaceWithoutPlates.Add(surfaceEntity);

@@ -139,8 +139,8 @@ public class RectangularMesh : Mesh
 
     public void Transpose(double refValue)
     {
-        Bounds = new(refValue - Bounds.XMin, refValue - Bounds.XMax, refValue - Bounds.YMin,
-            refValue - Bounds.YMax);
+        Bounds = new(Bounds.XMin, Bounds.XMax, refValue - Bounds.YMax,
+            refValue - Bounds.YMin);
         
         for (var i = 0; i < yCoords.Count; i++)
         {

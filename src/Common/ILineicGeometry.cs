@@ -1,0 +1,8 @@
+namespace RaldeLix.Common;
+
+/// <summary>
+/// Lineic geometry.
+/// </summary>
+public interface ILineicGeometry : ITsGeometry
+{
+}

@@ -1,0 +1,8 @@
+namespace RaldeLix.Common;
+
+/// <summary>
+/// Surface geometry, discretized into an outline for the mesher.
+/// </summary>
+public interface ISurfaceGeometry : ITsGeometry, IDiscretizable
+{
+}

@@ -1,0 +1,7 @@
+using RaldeLix.Common;
+
+namespace RaldeLix.Mesh;
+
+public interface IMeshNode : IDoublePoint2D
+{
+}
