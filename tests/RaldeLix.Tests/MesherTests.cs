@@ -6,7 +6,7 @@ namespace RaldeLix.Tests;
 
 public class MesherTests
 {
-    private static Rectangle2D Rectangle(double x, double y, double width, double length) =>
+    internal static Rectangle2D Rectangle(double x, double y, double width, double length) =>
         new(width, length) { Position = new Point3D(x, y, 0) };
 
     private static Segment Line(double x1, double y1, double x2, double y2) =>

@@ -5,9 +5,6 @@ namespace RaldeLix.Tests;
 
 public class TriangularMeshTests
 {
-    private static Rectangle2D Rectangle(double x, double y, double width, double length) =>
-        new(width, length) { Position = new Point3D(x, y, 0) };
-
     [Fact]
     public void TrianglesAreFlaggedByCentroidAndUnusedNodesAndEdgesDropped()
     {
@@ -20,7 +17,7 @@ public class TriangularMeshTests
         var upper = new TriangularMeshElement(a, c, d);
         mesh.Triangles.AddRange([lower, upper]);
 
-        mesh.PopulateMesh([new Plate { Geometry = Rectangle(0, 0, 2, 2) }, new ZoneWithoutPlate { Geometry = Rectangle(0, 1, 1, 1) }]);
+        mesh.PopulateMesh([new Plate { Geometry = MesherTests.Rectangle(0, 0, 2, 2) }, new ZoneWithoutPlate { Geometry = MesherTests.Rectangle(0, 1, 1, 1) }]);
         mesh.CleanNodesAndEdges();
 
         Assert.False(lower.IsWithoutPlate);
