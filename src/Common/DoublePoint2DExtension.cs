@@ -26,7 +26,7 @@ public static class DoublePoint2DExtension
             if (currentPoint.X == point.X && currentPoint.Y == point.Y) return true;
 
             if (currentPoint.Y == lastPoint.Y && point.Y == lastPoint.Y &&
-                lastPoint.X <= point.X && point.X <= currentPoint.X) return true;
+                Math.Min(lastPoint.X, currentPoint.X) <= point.X && point.X <= Math.Max(lastPoint.X, currentPoint.X)) return true;
 
             if (currentPoint.Y < point.Y && lastPoint.Y >= point.Y ||
                 lastPoint.Y < point.Y && currentPoint.Y >= point.Y)

@@ -18,6 +18,7 @@ public class GeometryTests
         Assert.True(new DoublePoint2D(1, 1).IsInPolygon(Square));
         Assert.True(new DoublePoint2D(1, 2).IsInPolygon(Square));
         Assert.False(new DoublePoint2D(3, 1).IsInPolygon(Square));
+        Assert.True(new DoublePoint2D(1, 0).IsInPolygon(Enumerable.Reverse(Square)));
         Assert.True(new DoublePoint2D(1, 1).IsOnLineSegment(origin, new DoublePoint2D(2, 2)));
         Assert.False(new DoublePoint2D(3, 3).IsOnLineSegment(origin, new DoublePoint2D(2, 2)));
     }
