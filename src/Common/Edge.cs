@@ -24,24 +24,24 @@ public class Edge(IDoublePoint2D node1, IDoublePoint2D node2) : IEdge
 
         px -= x1;
         py -= y1;
-        double dotprod = (double) (px * x2 + py * y2), projlenSq;
+        double dotprod = px * x2 + py * y2, projlenSq;
         if (dotprod <= 0.0)
         {
             projlenSq = 0.0;
         }
         else
         {
-            px = (double) (x2 - px);
-            py = (double) (y2 - py);
-            dotprod = (double) (px * x2 + py * y2);
+            px = x2 - px;
+            py = y2 - py;
+            dotprod = px * x2 + py * y2;
             if (dotprod <= 0.0)
             {
                 projlenSq = 0.0;
             }
             else
             {
-                projlenSq = (double) (dotprod * dotprod
-                                      / (x2 * x2 + y2 * y2));
+                projlenSq = dotprod * dotprod
+                                      / (x2 * x2 + y2 * y2);
             }
         }
 
