@@ -33,7 +33,7 @@ public class Point3D : IPoint3D
             // store is skipped when the rounded value is within 1e-8 of the current one.
             var valueX = Math.Round(value, 6);
 
-            if (!_x.IsAlmostEqualTo(valueX, 1e-8))
+            if (!_x.IsAlmostEqualTo(valueX, ConstantsUtils.Epsilon))
             {
                 _x = valueX;
             }
@@ -50,7 +50,7 @@ public class Point3D : IPoint3D
         {
             var valueY = Math.Round(value, 6);
 
-            if (!_y.IsAlmostEqualTo(valueY, 1e-8))
+            if (!_y.IsAlmostEqualTo(valueY, ConstantsUtils.Epsilon))
             {
                 _y = valueY;
             }
@@ -67,7 +67,7 @@ public class Point3D : IPoint3D
         {
             var valueZ = Math.Round(value, 6);
 
-            if (!_z.IsAlmostEqualTo(valueZ, 1e-8))
+            if (!_z.IsAlmostEqualTo(valueZ, ConstantsUtils.Epsilon))
             {
                 _z = valueZ;
             }
