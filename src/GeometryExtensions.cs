@@ -46,9 +46,9 @@ public static class GeometryExtensions
     /// Determine if a geometry contains a y coordinate.
     /// </summary>
     /// <param name="geometry"></param>
-    /// <param name="xValue"></param>
+    /// <param name="yValue"></param>
     /// <returns>true if a geometry contains a y coordinate; otherwise, false</returns>
-    public static bool GeometryContainY(this ITsGeometry geometry, double xValue)
+    public static bool GeometryContainY(this ITsGeometry geometry, double yValue)
     {
         // This is the same inclusive range test as GeometryContainX, on the Y values of the nodes.
         if (geometry is IDiscretizable discretizableGeometry)
@@ -72,7 +72,7 @@ public static class GeometryExtensions
                 }
             }
 
-            return xValue >= min && xValue <= max;
+            return yValue >= min && yValue <= max;
         }
         return false;
     }
