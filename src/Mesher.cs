@@ -155,27 +155,27 @@ public class Mesher : IMesher<IMeshContext>
                 // Rounding matches the rounding applied to entity nodes, so later coordinate
                 // comparisons line up.
                 var currentNode = new MeshNode(Math.Round(x, COORD_DECIMALS), Math.Round(y, COORD_DECIMALS));
-                bool isSplitted = false;
+                bool isTooClose = false;
                 foreach (IMeshNode existingNode in InputNodeList)
                 {
                     if (existingNode.DistanceFrom(currentNode) < approximateStep / 5)
                     {
-                        isSplitted = true;
+                        isTooClose = true;
                         break;
                     }
                 }
-                if (!isSplitted)
+                if (!isTooClose)
                 {
                     foreach (IMeshEdge existingEdge in InputEdgeList)
                     {
                         if (existingEdge.DistanceFrom(currentNode) < approximateStep / 5)
                         {
-                            isSplitted = true;
+                            isTooClose = true;
                             break;
                         }
                     }
                 }
-                if (!isSplitted)
+                if (!isTooClose)
                     AddedNodes.Add(currentNode);
             }
         }
