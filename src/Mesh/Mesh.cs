@@ -91,10 +91,10 @@ public abstract class Mesh : IMesh
         foreach (var lineicEntity in lineicEntities)
             foreach (var edge in Edges)
             {
-                var surfaceDiscretized = discretizedList[lineicEntity];
-                for (int i = 0; i < surfaceDiscretized.EdgeCount; i++)
+                var lineicDiscretized = discretizedList[lineicEntity];
+                for (int i = 0; i < lineicDiscretized.EdgeCount; i++)
                 {
-                    if (surfaceDiscretized.GetEdge(i).IsEdgeInside(edge))
+                    if (lineicDiscretized.GetEdge(i).IsEdgeInside(edge))
                         lineicEntity.PopulateMeshEdge(edge);
                 }
             }
