@@ -40,8 +40,7 @@ public class Edge(IDoublePoint2D node1, IDoublePoint2D node2) : IEdge
             }
             else
             {
-                projlenSq = dotprod * dotprod
-                                      / (x2 * x2 + y2 * y2);
+                projlenSq = dotprod * dotprod / (x2 * x2 + y2 * y2);
             }
         }
 
